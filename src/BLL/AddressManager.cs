@@ -9,7 +9,7 @@
 namespace Nobu13.BLL
 {
     using Nobu13.Mode;
-    using Nobu13.Mode.StaticMode;
+    using static Nobu13.Mode.StaticMode;
     using System;
     using System.Windows.Forms;
 

@@ -6,7 +6,7 @@
  */
 namespace Nobu13.Mode
 {
-    using Nobu13.Mode.StaticMode;
+    using static Nobu13.Mode.StaticMode;
     using System;
     using System.Collections.Generic;
 

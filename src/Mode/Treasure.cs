@@ -4,7 +4,7 @@
  */
 namespace Nobu13.Mode
 {
-    using Nobu13.Mode.StaticMode;
+    using static Nobu13.Mode.StaticMode;
     using System;
 
     [Serializable]

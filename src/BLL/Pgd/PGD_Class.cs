@@ -184,9 +184,9 @@ namespace Nobu13.BLL.Pgd
 				// value with no tab makes IndexOf return -1 and Substring throw, so every value
 				// must keep the id-tab form.
 				int SkillId = Convert.ToInt32(value.Substring(0, value.IndexOf("\t")));
-				// Here an id of 0 clears the skill and sets its address to 0; any other id indexes
-				// SkillId_Address and SkillList directly, so it must exist in both.
-				if (SkillId == 0)
+				// An id of -1 (the picker's "none") clears the skill and sets its address to 0; any
+				// other id indexes SkillId_Address and SkillList directly, so it must exist in both.
+				if (SkillId == -1)
 				{
 					StaticMode.Player_Mod.SkillAddress = 0;
 					StaticMode.Player_Mod.Skill = null;

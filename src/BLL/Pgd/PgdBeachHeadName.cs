@@ -7,7 +7,7 @@
 using System;
 using System.Text;
 using Nobu13.Mode;
-using Nobu13.Mode.StaticMode;
+using static Nobu13.Mode.StaticMode;
 
 namespace Nobu13.BLL.Pgd
 {

@@ -25,7 +25,7 @@ namespace Nobu13.BLL.Pgd {
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
             str = new string[StaticMode.PlayerList.Count + 1];
             for( int i = 0; i < str.Length-1; i++ )
-                str[i] = i + "\t" + StaticMode.PlayerList[i].FullNameString;
+                str[i] = i + "\t" + StaticMode.PlayerList[i].FullName;
             str[str.Length - 1] = "-1\t";
             return new StandardValuesCollection(str);
         }
