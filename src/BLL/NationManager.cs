@@ -667,6 +667,7 @@ namespace Nobu13.BLL {
                     // sends those same bytes to each record.
                     nBefore.Name = StaticMode.Nation_Mod.Name;
                     nBefore.NameBytes = StaticMode.Nation_Mod.NameBytes;
+                    nBefore.IdName = nBefore.Id + "\t" + nBefore.Name;
                 }
                 if (StaticMode.Nation_B.Pronounciation != null) {
                     nBefore.Pronounciation = StaticMode.Nation_Mod.Pronounciation;
