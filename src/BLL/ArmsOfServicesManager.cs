@@ -8,6 +8,7 @@
  * Refresh later finds by key.
  */
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
@@ -141,25 +142,8 @@ namespace Nobu13.BLL
 		/// </summary>
 		public void ShowOthers( ListView lvw )
 		{
-			lvw.Clear();
-
-			lvw.Columns.Add( "序号" );
-			lvw.Columns.Add( "名称" );
-			for ( int offset = 120; offset <= 128; offset += 4 )
-				lvw.Columns.Add( "lp" + Convert.ToString( offset, 16 ) );
-
-			for ( int i = 0; i < StaticMode.ArmsOfServicesList.Count; i++ )
-			{
-				ArmsOfServices a = StaticMode.ArmsOfServicesList[ i ];
-				ListViewItem lvwItem = new ListViewItem( i.ToString() );
-
-				lvwItem.SubItems.Add( a.Name );
-				for ( int offset = 120; offset <= 128; offset += 4 )
-					lvwItem.SubItems.Add( Convert.ToString( a.lp[ "lp" + Convert.ToString( offset, 16 ) ], 16 ) );
-				lvwItem.SubItems.Add( "" );
-
-				lvw.Items.Add( lvwItem );
-			}
+			ControlManager.ShowOthers( lvw, "名称", StaticMode.ArmsOfServicesList.Select( a => a.Name ).ToList(),
+				StaticMode.ArmsOfServicesList.Select( r => r.lp ).ToList() );
 		}
 
 		public void TransferBeforeEdit()

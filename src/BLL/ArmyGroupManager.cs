@@ -8,6 +8,7 @@
  * property, then TransferAfterEdit, which copies only the marked links into every selected row.
  */
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nobu13;
@@ -85,23 +86,8 @@ namespace Nobu13.BLL {
         /// 显示hc
         /// </summary>
         public void ShowOthers(ListView lvw) {
-            // One column per lp key, in the order Read added them, after the index and the leader.
-            lvw.Clear();
-            lvw.Columns.Add("序号");
-            lvw.Columns.Add("军团长");
-            foreach (string key in StaticMode.ArmyGroupList[0].lp.Keys)
-                lvw.Columns.Add(key);
-            lvw.BeginUpdate();
-            for (int i = 0; i < 100; i++) {
-                ArmyGroup ag = StaticMode.ArmyGroupList[i];
-                ListViewItem item = new ListViewItem(i.ToString());
-                item.SubItems.Add(ag.Host == null ? "" : ag.Host.FullName);
-                foreach (int v in ag.lp.Values)
-                    item.SubItems.Add(Convert.ToString(v, 16));
-                item.SubItems.Add("");
-                lvw.Items.Add(item);
-            }
-            lvw.EndUpdate();
+            ControlManager.ShowOthers(lvw, "军团长", StaticMode.ArmyGroupList.Select(ag => ag.Host == null ? "" : ag.Host.FullName).ToList(),
+                StaticMode.ArmyGroupList.Select(r => r.lp).ToList());
         }
 
         /// <summary>

@@ -10,6 +10,7 @@
  * into every selected base and its name record.
  */
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nobu13;
@@ -133,23 +134,8 @@ namespace Nobu13.BLL {
         /// 显示hc
         /// </summary>
         public void ShowOthers(ListView lvw) {
-            // One column per lp key, in the order Read added them, after the index and the name.
-            lvw.Clear();
-            lvw.Columns.Add("序号");
-            lvw.Columns.Add("名称");
-            foreach (string key in StaticMode.BeachHeadList[0].lp.Keys)
-                lvw.Columns.Add(key);
-            lvw.BeginUpdate();
-            for (int i = 0; i < 264; i++) {
-                BeachHead bh = StaticMode.BeachHeadList[i];
-                ListViewItem item = new ListViewItem(i.ToString());
-                item.SubItems.Add(bh.Name == null ? "" : bh.Name.Name);
-                foreach (int v in bh.lp.Values)
-                    item.SubItems.Add(Convert.ToString(v, 16));
-                item.SubItems.Add("");
-                lvw.Items.Add(item);
-            }
-            lvw.EndUpdate();
+            ControlManager.ShowOthers(lvw, "名称", StaticMode.BeachHeadList.Select(bh => bh.Name == null ? "" : bh.Name.Name).ToList(),
+                StaticMode.BeachHeadList.Select(r => r.lp).ToList());
         }
 
         /// <summary>

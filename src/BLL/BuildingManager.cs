@@ -8,6 +8,7 @@
  * key.
  */
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
@@ -137,25 +138,8 @@ namespace Nobu13.BLL
 		/// </summary>
 		public void ShowOthers( ListView lvw )
 		{
-			lvw.Clear();
-
-			lvw.Columns.Add( "序号" );
-			lvw.Columns.Add( "名称" );
-			for ( int offset = 100; offset <= 144; offset += 4 )
-				lvw.Columns.Add( "lp" + Convert.ToString( offset, 16 ) );
-
-			for ( int i = 0; i < StaticMode.BuildingList.Count; i++ )
-			{
-				Building b = StaticMode.BuildingList[ i ];
-				ListViewItem lvwItem = new ListViewItem( i.ToString() );
-
-				lvwItem.SubItems.Add( b.Name );
-				for ( int offset = 100; offset <= 144; offset += 4 )
-					lvwItem.SubItems.Add( Convert.ToString( b.lp[ "lp" + Convert.ToString( offset, 16 ) ], 16 ) );
-				lvwItem.SubItems.Add( "" );
-
-				lvw.Items.Add( lvwItem );
-			}
+			ControlManager.ShowOthers( lvw, "名称", StaticMode.BuildingList.Select( b => b.Name ).ToList(),
+				StaticMode.BuildingList.Select( r => r.lp ).ToList() );
 		}
 
 		public void TransferBeforeEdit()

@@ -3,6 +3,7 @@
  * stepping a progress bar, which resets on the last column.
  */
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Nobu13.BLL
@@ -14,6 +15,29 @@ namespace Nobu13.BLL
 			// Example with Maximum 100 and count 5: index 2 gives 40, and index 4 resets the bar
 			// to 0.
 			proBar.Value = index >= (count - 1) ? 0 : (proBar.Maximum * index / count);
+		}
+		/// <summary>
+		/// Lists each record's index, its name under caption, and its unknown slots (lp) in hex,
+		/// one column per lp key in the order the manager's Read added them.
+		/// </summary>
+		public static void ShowOthers(ListView lvw, string caption, IList<string> names, IList<Dictionary<string, int>> lps)
+		{
+			lvw.Clear();
+			lvw.Columns.Add("序号");
+			lvw.Columns.Add(caption);
+			foreach (string key in lps[0].Keys)
+				lvw.Columns.Add(key);
+			lvw.BeginUpdate();
+			for (int i = 0; i < names.Count; i++)
+			{
+				ListViewItem item = new ListViewItem(i.ToString());
+				item.SubItems.Add(names[i]);
+				foreach (int v in lps[i].Values)
+					item.SubItems.Add(Convert.ToString(v, 16));
+				item.SubItems.Add("");
+				lvw.Items.Add(item);
+			}
+			lvw.EndUpdate();
 		}
 		public static void ChangeListViewWidth(ListView lvw, ToolStripProgressBar proBar)
 		{

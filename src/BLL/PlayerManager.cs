@@ -9,6 +9,7 @@
  * Write stores the names, the editable numbers and the link addresses of all records.
  */
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nobu13;
@@ -156,23 +157,8 @@ namespace Nobu13.BLL {
         /// 显示hc
         /// </summary>
         public void ShowOthers(ListView lvw) {
-            // One column per lp key, in the order Read added them, after the index and the name.
-            lvw.Clear();
-            lvw.Columns.Add("序号");
-            lvw.Columns.Add("姓名");
-            foreach (string key in StaticMode.PlayerList[0].lp.Keys)
-                lvw.Columns.Add(key);
-            lvw.BeginUpdate();
-            for (int i = 0; i < StaticMode.PlayerList.Count; i++) {
-                Player p = StaticMode.PlayerList[i];
-                ListViewItem item = new ListViewItem(i.ToString());
-                item.SubItems.Add(p.FullName);
-                foreach (int v in p.lp.Values)
-                    item.SubItems.Add(Convert.ToString(v, 16));
-                item.SubItems.Add("");
-                lvw.Items.Add(item);
-            }
-            lvw.EndUpdate();
+            ControlManager.ShowOthers(lvw, "姓名", StaticMode.PlayerList.Select(p => p.FullName).ToList(),
+                StaticMode.PlayerList.Select(r => r.lp).ToList());
         }
 
         /// <summary>

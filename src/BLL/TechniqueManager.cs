@@ -9,6 +9,7 @@
  * key.
  */
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
@@ -171,25 +172,8 @@ namespace Nobu13.BLL
 		/// </summary>
 		public void ShowOthers( ListView lvw )
 		{
-			lvw.Clear();
-
-			lvw.Columns.Add( "序号" );
-			lvw.Columns.Add( "名称" );
-			for ( int offset = 184; offset <= 224; offset += 4 )
-				lvw.Columns.Add( "lp" + Convert.ToString( offset, 16 ) );
-
-			for ( int i = 0; i < StaticMode.TechniqueList.Count; i++ )
-			{
-				Technique t = StaticMode.TechniqueList[ i ];
-				ListViewItem lvwItem = new ListViewItem( i.ToString() );
-
-				lvwItem.SubItems.Add( t.Name );
-				for ( int offset = 184; offset <= 224; offset += 4 )
-					lvwItem.SubItems.Add( Convert.ToString( t.lp[ "lp" + Convert.ToString( offset, 16 ) ], 16 ) );
-				lvwItem.SubItems.Add( "" );
-
-				lvw.Items.Add( lvwItem );
-			}
+			ControlManager.ShowOthers( lvw, "名称", StaticMode.TechniqueList.Select( t => t.Name ).ToList(),
+				StaticMode.TechniqueList.Select( r => r.lp ).ToList() );
 		}
 
 		public void TransferBeforeEdit()
