@@ -88,13 +88,13 @@ namespace Nobu13
             // grid.
             lvwLeft.Clear();
 
+            //关闭已经打开的进程
+            if (StaticMode.Memory != null && StaticMode.Memory.Handle != 0) StaticMode.Memory.DllClose();
             // Each read puts a new reader into the shared StaticMode.Memory, which every manager
             // and the write handler then use.
             StaticMode.Memory = new NHL_7.VB.MemoryReadAndWrite();
-            //关闭已经打开的进程
-            if (StaticMode.Memory.Handle != 0) StaticMode.Memory.DllClose();
-            // A failure to attach is only reported. The handler goes on with whatever Handle the
-            // reader holds afterwards.
+            // A failure to attach is reported and ends the read, so nothing is read from no
+            // process and the menus stay as they were.
             try
             {
                 StaticMode.Memory.DllStart(StaticMode.MySetting.ProcessName);
@@ -103,6 +103,7 @@ namespace Nobu13
             {
                 MessageBox.Show(ex.Message, "NHL_7 Games Editor", 
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
 
             //判断是否旧句柄

@@ -27,6 +27,7 @@ namespace Nobu13.Tests
         public static IEnumerable<object[]> Edits()
         {
             yield return M("武将 统率", "tsmPlayerData", "tsmPlayerEdit", Ui.Grid("00 统率", 150), () => StaticMode.PlayerList, "Command");
+            yield return M("武将 战法 无", "tsmPlayerData", "tsmPlayerEdit", Ui.Grid("09 战法", "-1\t"), () => StaticMode.PlayerList, "Skill");
             yield return M("势力 名声1", "tsmNationData", "tsmNationEdit", Ui.Grid("06 名声1", 4321), () => StaticMode.NationList, "Mana[1]");
             yield return M("军团 势力", "tsmArmyGroupData", "tsmArmyGroupEdit", Ui.Grid("02 势力", "7\t"), () => StaticMode.ArmyGroupList, "NationAddress");
             yield return M("据点 兵力", "tsmBeachHeadData", "tsmBeachHeadEdit", Ui.Grid("01 兵力", 54321), () => StaticMode.BeachHeadList, "Soldier");
