@@ -356,13 +356,13 @@ namespace Nobu13.Mode {
         public object Clone() {
             // MemberwiseClone copies the ints and string references and shares the byte arrays and
             // lp with the original.
-            ArmsOfServices pl = (ArmsOfServices)this.MemberwiseClone();
+            ArmsOfServices armsOfServices = (ArmsOfServices)this.MemberwiseClone();
             // Each byte array is copied and passed through its setter, which copies it again into
             // a new fixed-width array, so the clone never shares byte storage with the original.
-            pl.NameBytes = (byte[])this.NameBytes.Clone();
-            pl.PronounciationBytes = (byte[])this.PronounciationBytes.Clone();
-            pl.MarkBytes = (byte[])this.MarkBytes.Clone();
-            return pl;
+            armsOfServices.NameBytes = (byte[])this.NameBytes.Clone();
+            armsOfServices.PronounciationBytes = (byte[])this.PronounciationBytes.Clone();
+            armsOfServices.MarkBytes = (byte[])this.MarkBytes.Clone();
+            return armsOfServices;
         }
     }
 }

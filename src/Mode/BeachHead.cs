@@ -174,8 +174,7 @@ namespace Nobu13.Mode
         /// </summary>
         public object Clone()
         {
-            BeachHead beachHead = (BeachHead)this.MemberwiseClone();
-            return beachHead;
+            return this.MemberwiseClone();
         }
         #endregion
         //top--langPack
@@ -299,8 +298,7 @@ namespace Nobu13.Mode
         /// </summary>
         public object Clone()
         {
-            BeachHeadName beachHeadName = (BeachHeadName)this.MemberwiseClone();
-            return beachHeadName;
+            return this.MemberwiseClone();
         }
         #endregion
     }

@@ -229,15 +229,15 @@ namespace Nobu13.Mode {
 
         public object Clone() {
             // Shallow copy first; Host, MainBeachHead and lp stay shared with the original.
-            Nation pl = (Nation)this.MemberwiseClone();
+            Nation nation = (Nation)this.MemberwiseClone();
             // The byte arrays pass through their setters as copies, giving fresh fixed-width
             // arrays.
-            pl.NameBytes = (byte[])this.NameBytes.Clone();
-            pl.PronounciationBytes = (byte[])this.PronounciationBytes.Clone();
+            nation.NameBytes = (byte[])this.NameBytes.Clone();
+            nation.PronounciationBytes = (byte[])this.PronounciationBytes.Clone();
             // Mana, NameBytes and PronounciationBytes must all be non-null, or Clone throws
             // NullReferenceException.
-            pl.Mana = (int[])this.Mana.Clone();
-            return pl;
+            nation.Mana = (int[])this.Mana.Clone();
+            return nation;
         }
     }
 }

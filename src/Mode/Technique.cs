@@ -131,17 +131,17 @@ namespace Nobu13.Mode
                     // For example, a 4-byte value fills indexes 0 to 3 and the second loop zeroes
                     // 4 to 9, while a 14-byte value goes to the else branch and loses bytes 10 to
                     // 13.
-                    byte[] destinationArray = (byte[])this.nameBytes.Clone();
+                    byte[] bs = (byte[])this.nameBytes.Clone();
                     this.nameBytes = new byte[10];
                     int index = 0;
-                    while (index < destinationArray.Length)
+                    while (index < bs.Length)
                     {
-                        this.nameBytes[index] = destinationArray[index];
+                        this.nameBytes[index] = bs[index];
                         index++;
                     }
                     // Resets index to the input length before padding, so the loop from there up
                     // to 10 writes only the zero tail.
-                    index = destinationArray.Length;
+                    index = bs.Length;
                     while (index < 10)
                     {
                         this.nameBytes[index] = 0;
@@ -150,13 +150,13 @@ namespace Nobu13.Mode
                 }
                 else
                 {
-                    // Reached only when the input is longer than 10 bytes, so reading buffer2 at
+                    // Reached only when the input is longer than 10 bytes, so reading bs at
                     // indexes 0 to 9 stays in range.
-                    byte[] buffer2 = (byte[])this.nameBytes.Clone();
+                    byte[] bs = (byte[])this.nameBytes.Clone();
                     this.nameBytes = new byte[10];
                     for (int i = 0; i < 10; i++)
                     {
-                        this.nameBytes[i] = buffer2[i];
+                        this.nameBytes[i] = bs[i];
                     }
                 }
             }
@@ -182,27 +182,27 @@ namespace Nobu13.Mode
             }
             set
             {
-                // Same normalizing as NameBytes with a width of 0x2c, which is 44 bytes: a 30-byte
-                // value gains 14 zero bytes, and a 50-byte value is cut to its first 44.
+                // Same normalizing as NameBytes with a width of 44: a 30-byte value gains 14 zero
+                // bytes, and a 50-byte value is cut to its first 44.
                 this.markBytes = value;
                 if (this.markBytes.Length == 0)
                 {
-                    this.markBytes = new byte[0x2c];
+                    this.markBytes = new byte[44];
                 }
-                else if ((this.markBytes.Length > 0) && (this.markBytes.Length <= 0x2c))
+                else if ((this.markBytes.Length > 0) && (this.markBytes.Length <= 44))
                 {
                     // The field is replaced on the next line, so this clone is what the copy loop
                     // reads from.
-                    byte[] destinationArray = (byte[])this.markBytes.Clone();
-                    this.markBytes = new byte[0x2c];
+                    byte[] bs = (byte[])this.markBytes.Clone();
+                    this.markBytes = new byte[44];
                     int index = 0;
-                    while (index < destinationArray.Length)
+                    while (index < bs.Length)
                     {
-                        this.markBytes[index] = destinationArray[index];
+                        this.markBytes[index] = bs[index];
                         index++;
                     }
-                    index = destinationArray.Length;
-                    while (index < 0x2c)
+                    index = bs.Length;
+                    while (index < 44)
                     {
                         this.markBytes[index] = 0;
                         index++;
@@ -210,11 +210,11 @@ namespace Nobu13.Mode
                 }
                 else
                 {
-                    byte[] buffer2 = (byte[])this.markBytes.Clone();
-                    this.markBytes = new byte[0x2c];
-                    for (int i = 0; i < 0x2c; i++)
+                    byte[] bs = (byte[])this.markBytes.Clone();
+                    this.markBytes = new byte[44];
+                    for (int i = 0; i < 44; i++)
                     {
-                        this.markBytes[i] = buffer2[i];
+                        this.markBytes[i] = bs[i];
                     }
                 }
             }
@@ -249,15 +249,15 @@ namespace Nobu13.Mode
                 }
                 else if ((this.pronounciationBytes.Length > 0) && (this.pronounciationBytes.Length <= 20))
                 {
-                    byte[] destinationArray = (byte[])this.pronounciationBytes.Clone();
+                    byte[] bs = (byte[])this.pronounciationBytes.Clone();
                     this.pronounciationBytes = new byte[20];
                     int index = 0;
-                    while (index < destinationArray.Length)
+                    while (index < bs.Length)
                     {
-                        this.pronounciationBytes[index] = destinationArray[index];
+                        this.pronounciationBytes[index] = bs[index];
                         index++;
                     }
-                    index = destinationArray.Length;
+                    index = bs.Length;
                     while (index < 20)
                     {
                         this.pronounciationBytes[index] = 0;
@@ -266,11 +266,11 @@ namespace Nobu13.Mode
                 }
                 else
                 {
-                    byte[] buffer2 = (byte[])this.pronounciationBytes.Clone();
+                    byte[] bs = (byte[])this.pronounciationBytes.Clone();
                     this.pronounciationBytes = new byte[20];
                     for (int i = 0; i < 20; i++)
                     {
-                        this.pronounciationBytes[i] = buffer2[i];
+                        this.pronounciationBytes[i] = bs[i];
                     }
                 }
             }
