@@ -62,7 +62,7 @@ namespace Nobu13.BLL
             // Walks up to 100 army-group records, 152 bytes apart, looking for a nonzero pointer
             // at offset 8. The first one found, minus 0x6720, is a starting guess that is scanned
             // forward in 400-byte steps for up to 67 records.
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < Amount.ARMYGROUP; i++)
             {
                 Memory.Read((Address.ArmyGroup + (i * 152) + 8), ref RefValue, 4);
 
@@ -72,7 +72,7 @@ namespace Nobu13.BLL
                 {
                     Address.Nation = RefValue - 0x6720;
 
-                    for (int j = 0; j <= 66; j++)
+                    for (int j = 0; j <= Amount.NATION; j++)
                     {
                         Memory.Read(Address.Nation + 400 * j, ref Check, 4);
                         if (Check == 0xE8D53C)
@@ -96,7 +96,7 @@ namespace Nobu13.BLL
 
             // Player records are 504 bytes apart and the pointer sits at offset 324, so record 2
             // is read at Address.Player + 1332.
-            for (int i = 0; i < 2600; i++)
+            for (int i = 0; i < Amount.PLAYER; i++)
             {
                 Memory.Read(Address.Player + (i * 504) + 324, ref RefValue, 4);
 
@@ -104,7 +104,7 @@ namespace Nobu13.BLL
                 {
                     Address.ArmyGroup = RefValue - 0x3B60;
 
-                    for (int j = 0; j <= 100; j++)
+                    for (int j = 0; j <= Amount.ARMYGROUP; j++)
                     {
                         Memory.Read(Address.ArmyGroup + (j * 152), ref Check, 4);
                         if (Check == 0xE8EDE0)
@@ -126,7 +126,7 @@ namespace Nobu13.BLL
 
             int RefValue = 0;
 
-            for (int i = 0; i < 2600; i++)
+            for (int i = 0; i < Amount.PLAYER; i++)
             {
                 Memory.Read(Address.Player + (i * 504) + 376, ref RefValue, 4);
 
@@ -134,7 +134,7 @@ namespace Nobu13.BLL
                 {
                     Address.BeachHead = RefValue - 0x16B00;
 
-                    for (int j = 0; j <= 264; j++)
+                    for (int j = 0; j <= Amount.BEACHHEAD; j++)
                     {
                         Memory.Read(Address.BeachHead + (j * 352), ref Check, 4);
                         if (Check == 0xE8D1D8)
@@ -161,14 +161,14 @@ namespace Nobu13.BLL
 
             int RefValue = 0;
 
-            for (int i = 0; i < 264; i++)
+            for (int i = 0; i < Amount.BEACHHEAD; i++)
             {
                 Memory.Read(Address.BeachHead + (i * 352) + 260, ref RefValue, 4);
                 if (RefValue != 0)
                 {
                     Address.BeachHeadName = RefValue - 0x3180;
 
-                    for (int j = 0; j <= 264; j++)
+                    for (int j = 0; j <= Amount.BEACHHEADNAME; j++)
                     {
                         Memory.Read(Address.BeachHeadName + (48 * j), ref Check, 4);
                         if (Check == 0xE8D094)
@@ -200,7 +200,7 @@ namespace Nobu13.BLL
                 {
                     Address.Building = Check - 0x2270;
 
-                    for (int j = 0; j < 59; j++)
+                    for (int j = 0; j < Amount.BUILDING; j++)
                     {
                         Memory.Read(Address.Building + (152 * j), ref Check, 4);
                         if (Check == 0xE8D79C)
@@ -222,7 +222,7 @@ namespace Nobu13.BLL
 
             int RefValue = 0;
 
-            for (int i = 0; i < 2600; i++)
+            for (int i = 0; i < Amount.PLAYER; i++)
             {
                 // Three reads deep: the pointer at offset 280 of a player record is followed once,
                 // and the value 8 bytes past its target is the candidate. That candidate is offset
@@ -235,7 +235,7 @@ namespace Nobu13.BLL
                 {
                     Address.Skill = RefValue - 0x27F0;
 
-                    for (int j = 0; j < 72; j++)
+                    for (int j = 0; j < Amount.SKILL; j++)
                     {
                         Memory.Read(Address.Skill + j * 144, ref Check, 4);
                         if (Check == 0xE90148)
@@ -257,7 +257,7 @@ namespace Nobu13.BLL
 
             int RefValue = 0;
 
-            for (int i = 0; i < 66; i++)
+            for (int i = 0; i < Amount.NATION; i++)
             {
                 // The same three-level chain, here from nation records 400 bytes apart with the
                 // pointer at offset 44. The final value, minus 0x4AD0, is scanned in 228-byte
@@ -270,7 +270,7 @@ namespace Nobu13.BLL
                 {
                     Address.Technique = Check - 0x4AD0;
 
-                    for (int j = 0; j < 85; j++)
+                    for (int j = 0; j < Amount.TECHNIQUE; j++)
                     {
                         Memory.Read(Address.Technique + (j * 228), ref Check, 4);
                         if (Check == 0xE8F968)
@@ -291,7 +291,7 @@ namespace Nobu13.BLL
 
             int Check = 0;
 
-            for (int i = 0; i < 72; i++)
+            for (int i = 0; i < Amount.SKILL; i++)
             {
                 // There is no nonzero test here: every skill record's pointer at offset 84 is
                 // followed, and its target minus 0xF78 is scanned in 132-byte steps for up to 31
@@ -299,7 +299,7 @@ namespace Nobu13.BLL
                 Memory.Read(Address.Skill + i * 144 + 84, ref Check, 4);
                 Memory.Read(Check, ref Check, 4);
                 Address.ArmsOfServices = Check - 0xF78;
-                for (int j = 0; j < 31; j++)
+                for (int j = 0; j < Amount.ARMSOFSERVICES; j++)
                 {
                     Memory.Read(Address.ArmsOfServices + j * 132, ref Check, 4);
                     if (Check == 0xE8EE7C)

@@ -35,7 +35,7 @@ namespace Nobu13.BLL
 			// Range 80, DirectAttack 84, IndirectAttack 88, Damage 92, Defence 96, Lianxie 100,
 			// DefenceOfSkill 104, AttackFront 108, AttackBack 112, AttackInterval 116, three lp
 			// ints 120..131, which fills the 132-byte stride.
-			for ( int i = 0; i < 31; i++ )
+			for ( int i = 0; i < Amount.ARMSOFSERVICES; i++ )
 			{
 				ArmsOfServices a = new ArmsOfServices();
 
@@ -255,7 +255,7 @@ namespace Nobu13.BLL
 		public void Write( MemoryReadAndWrite memory )
 		{
 			// Writes all 31 records back, edited or not, at the offsets Read used.
-			for ( int i = 0; i < 31; i++ )
+			for ( int i = 0; i < Amount.ARMSOFSERVICES; i++ )
 			{
 				ArmsOfServices a = StaticMode.ArmsOfServicesList[ i ];
 

@@ -31,7 +31,7 @@ namespace Nobu13.BLL {
             // record); every other 4-byte slot from 4 to 148 is lp, which fills the 152-byte
             // stride.
             int iValue = 0;
-            for (int i = 0; i < 100; i++) {
+            for (int i = 0; i < Amount.ARMYGROUP; i++) {
                 ArmyGroup ag = new ArmyGroup();
                 StaticMode.ArmyGroupAddress_Id.Add(Address.ArmyGroup + i * 152, i);
                 StaticMode.ArmyGroupId_Address.Add(i, Address.ArmyGroup + i * 152);
@@ -67,7 +67,7 @@ namespace Nobu13.BLL {
             lvw.Columns.Add("Nation", "势力");
             lvw.BeginUpdate();
             //显示内容
-            for (int i = 0; i < 100; i++) {
+            for (int i = 0; i < Amount.ARMYGROUP; i++) {
                 ArmyGroup ag = StaticMode.ArmyGroupList[i];
                 ListViewItem item = new ListViewItem(i.ToString());
                 // Unlinked leaders and nations show as empty cells.
@@ -76,7 +76,7 @@ namespace Nobu13.BLL {
                     ag.Nation == null ? "" : ag.Nation.Name,
                     ""});
                 lvw.Items.Add(item);
-                ControlManager.ChangeProBar(proBar, i, 100);
+                ControlManager.ChangeProBar(proBar, i, Amount.ARMYGROUP);
             }
             ControlManager.ChangeListViewWidth(lvw, proBar);
             lvw.EndUpdate();

@@ -47,7 +47,7 @@ namespace Nobu13.BLL {
             // (the holder, a player record), NameAddress 260 (a name record); every other 4-byte
             // slot from 48 to 348 is lp, 272 (lp110) being the building chain. A name record
             // (stride 48) holds the name at 4..13 and the reading at 14..23.
-            for (int i = 0; i < 264; i++) {
+            for (int i = 0; i < Amount.BEACHHEAD; i++) {
                 int a = Address.BeachHead + i * 352;
                 BeachHead bh = new BeachHead();
                 StaticMode.BeachHeadAddress_Id.Add(a, i);
@@ -98,12 +98,12 @@ namespace Nobu13.BLL {
                 lvw.Columns.Add(columns[k, 0], columns[k, 1]);
             lvw.BeginUpdate();
             //显示内容
-            for (int i = 0; i < 264; i++) {
+            for (int i = 0; i < Amount.BEACHHEAD; i++) {
                 ListViewItem item = new ListViewItem(i.ToString());
                 item.SubItems.AddRange(Cells(StaticMode.BeachHeadList[i]));
                 item.SubItems.Add("");
                 lvw.Items.Add(item);
-                ControlManager.ChangeProBar(proBar, i, 264);
+                ControlManager.ChangeProBar(proBar, i, Amount.BEACHHEAD);
             }
             ControlManager.ChangeListViewWidth(lvw, proBar);
             lvw.EndUpdate();

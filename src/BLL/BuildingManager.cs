@@ -34,7 +34,7 @@ namespace Nobu13.BLL
 			// Offsets within a record: name 4..13, reading 14..39, mark 40..81, MaxDurability 84,
 			// Incom 88, Length 92, Width 96, twelve lp ints 100..147, four special bytes 148..151,
 			// which fills the 152-byte stride.
-			for ( int i = 0; i < 59; i++ )
+			for ( int i = 0; i < Amount.BUILDING; i++ )
 			{
 				Building b = new Building();
 
@@ -269,7 +269,7 @@ namespace Nobu13.BLL
 		public void Write( MemoryReadAndWrite memory )
 		{
 			// Writes all 59 records back, edited or not, at the offsets Read used.
-			for ( int i = 0; i < 59; i++ )
+			for ( int i = 0; i < Amount.BUILDING; i++ )
 			{
 				Building b = StaticMode.BuildingList[ i ];
 

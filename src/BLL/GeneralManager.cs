@@ -21,7 +21,7 @@ namespace Nobu13.BLL
         public void Read(MemoryReadAndWrite memory)
         {
             StaticMode.General = new General();
-            int Int = 0;
+            int date = 0;
             int value = 0;
 
             // The name spans 0x674 to 0x689 (22 bytes) and the description spans 0x68b to 0x832
@@ -54,18 +54,18 @@ namespace Nobu13.BLL
 
             // Dates are four-byte ints: the begin date is at 0x870 to 0x878 and the current date
             // at 0x880 to 0x888, with 0x87c skipped.
-            memory.Read(Address.Genera + 0x870, ref Int, 4);
-            StaticMode.General.BeginYear = Int;
-            memory.Read(Address.Genera + 0x874, ref Int, 4);
-            StaticMode.General.BeginMonth = Int;
-            memory.Read(Address.Genera + 0x878, ref Int, 4);
-            StaticMode.General.BeginDay = Int;
-            memory.Read(Address.Genera + 0x880, ref Int, 4);
-            StaticMode.General.Year = Int;
-            memory.Read(Address.Genera + 0x884, ref Int, 4);
-            StaticMode.General.Month = Int;
-            memory.Read(Address.Genera + 0x888, ref Int, 4);
-            StaticMode.General.Day = Int;
+            memory.Read(Address.Genera + 0x870, ref date, 4);
+            StaticMode.General.BeginYear = date;
+            memory.Read(Address.Genera + 0x874, ref date, 4);
+            StaticMode.General.BeginMonth = date;
+            memory.Read(Address.Genera + 0x878, ref date, 4);
+            StaticMode.General.BeginDay = date;
+            memory.Read(Address.Genera + 0x880, ref date, 4);
+            StaticMode.General.Year = date;
+            memory.Read(Address.Genera + 0x884, ref date, 4);
+            StaticMode.General.Month = date;
+            memory.Read(Address.Genera + 0x888, ref date, 4);
+            StaticMode.General.Day = date;
         }
 
         public void Show(ListView lvw, ToolStripProgressBar proBar)
@@ -116,7 +116,7 @@ namespace Nobu13.BLL
         /// </summary>
         public void Write(MemoryReadAndWrite memory)
         {
-            int int32 = 0;
+            int date = 0;
             int value = 0;
 
             // The loop runs over the array's own length. A buffer longer than 22 bytes would write
@@ -127,23 +127,23 @@ namespace Nobu13.BLL
                 memory.Write(Address.Genera + i + 0x674, ref value, 1);
             }
 
-            int32 = StaticMode.General.BeginYear;
-            memory.Write(Address.Genera + 0x870, ref int32, 4);
+            date = StaticMode.General.BeginYear;
+            memory.Write(Address.Genera + 0x870, ref date, 4);
 
-            int32 = StaticMode.General.BeginMonth;
-            memory.Write(Address.Genera + 0x874, ref int32, 4);
+            date = StaticMode.General.BeginMonth;
+            memory.Write(Address.Genera + 0x874, ref date, 4);
 
-            int32 = StaticMode.General.BeginDay;
-            memory.Write(Address.Genera + 0x878, ref int32, 4);
+            date = StaticMode.General.BeginDay;
+            memory.Write(Address.Genera + 0x878, ref date, 4);
 
-            int32 = StaticMode.General.Year;
-            memory.Write(Address.Genera + 0x880, ref int32, 4);
+            date = StaticMode.General.Year;
+            memory.Write(Address.Genera + 0x880, ref date, 4);
 
-            int32 = StaticMode.General.Month;
-            memory.Write(Address.Genera + 0x884, ref int32, 4);
+            date = StaticMode.General.Month;
+            memory.Write(Address.Genera + 0x884, ref date, 4);
 
-            int32 = StaticMode.General.Day;
-            memory.Write(Address.Genera + 0x888, ref int32, 4);
+            date = StaticMode.General.Day;
+            memory.Write(Address.Genera + 0x888, ref date, 4);
         }
 
     }

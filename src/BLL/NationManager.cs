@@ -37,7 +37,7 @@ namespace Nobu13.BLL {
             // Records are 400 bytes apart, so record i starts at Address.Nation + i * 400; record
             // 3, for example, starts 1200 bytes past Address.Nation, and the field offsets in the
             // helpers are added to that start.
-            for (int i = 0; i < 66; i++) {
+            for (int i = 0; i < Amount.NATION; i++) {
                 Nation n = new Nation();
                 // The two maps let code go from a record's start address to its index and back;
                 // the 66 starts are distinct multiples of 400, so no key repeats and Add never
@@ -63,15 +63,15 @@ namespace Nobu13.BLL {
             // Fills Id, the two raw byte buffers and their decoded strings; the raw bytes are kept
             // because Write sends the buffers, not the strings, back to memory.
             n.Id = i;
-            int iAddress = 0;
+            int iValue = 0;
             //名前
             n.NameBytes = new byte[12];
             for (int j = 0; j < n.NameBytes.Length; j++) {
                 // Reads one byte at a time from offsets 0x04 through 0x0F (12 bytes); the (byte)
-                // cast keeps only the low byte, so whatever iAddress held from the previous read
+                // cast keeps only the low byte, so whatever iValue held from the previous read
                 // cannot reach the buffer.
-                memory.Read(Address.Nation + i * 400 + j + 0x04, ref iAddress, 1);
-                n.NameBytes[j] = (byte)iAddress;
+                memory.Read(Address.Nation + i * 400 + j + 0x04, ref iValue, 1);
+                n.NameBytes[j] = (byte)iValue;
             }
             // Converts the bytes from code page 932 to UTF-16 and decodes them; zero padding
             // becomes NUL characters, which the next line strips, so a 4-byte name followed by
@@ -87,8 +87,8 @@ namespace Nobu13.BLL {
             // The pronunciation is a separate 26-byte field at 0x11 through 0x2A, read and decoded
             // exactly like the name.
             for (int j = 0; j < n.PronounciationBytes.Length; j++) {
-                memory.Read(Address.Nation + i * 400 + j + 0x11, ref iAddress, 1);
-                n.PronounciationBytes[j] = (byte)iAddress;
+                memory.Read(Address.Nation + i * 400 + j + 0x11, ref iValue, 1);
+                n.PronounciationBytes[j] = (byte)iValue;
             }
             n.Pronounciation = System.Text.Encoding.Unicode.GetString(System.Text.Encoding.Convert(System.Text.Encoding.GetEncoding(932), System.Text.Encoding.Unicode, n.PronounciationBytes));
             n.Pronounciation = n.Pronounciation.Replace("\0", "");
@@ -324,7 +324,7 @@ namespace Nobu13.BLL {
             // adjusted; the two calls must stay paired.
             lvw.BeginUpdate();
             //显示内容
-            for (int i = 0; i < 66; i++)
+            for (int i = 0; i < Amount.NATION; i++)
                 ShowContent(lvw, i, proBar);
             //调整文本框宽
             ControlManager.ChangeListViewWidth(lvw, proBar);
@@ -381,7 +381,7 @@ namespace Nobu13.BLL {
             // Progress is reported as row i out of 66 after each row is added.
             lvw.Items.Add(item);
             //调整进度条
-            ControlManager.ChangeProBar(proBar, i, 66);
+            ControlManager.ChangeProBar(proBar, i, Amount.NATION);
         }
 
         /// <summary>
@@ -482,7 +482,7 @@ namespace Nobu13.BLL {
             // already run.
             lvw.BeginUpdate();
             //显示缓冲
-            for (int i = 0; i < 66; i++) {
+            for (int i = 0; i < Amount.NATION; i++) {
                 Nation n = StaticMode.NationList[i];
                 ListViewItem item = new ListViewItem(i.ToString());
                 // Convert.ToString(value, 16) gives lowercase hex without leading zeros and shows

@@ -32,7 +32,7 @@ namespace Nobu13.BLL
 			// Offsets within a record: name 4..13, reading 15..34, mark 36..83, seven lp ints
 			// 84..111, Kind 112, Energy 116, Power 120, Rank 124, sixteen special bytes 128..143,
 			// which fills the 144-byte stride.
-			for ( int i = 0; i < 72; i++ )
+			for ( int i = 0; i < Amount.SKILL; i++ )
 			{
 				Skill s = new Skill();
 
@@ -43,113 +43,113 @@ namespace Nobu13.BLL
 			}
 		}
 
-		private void ReadName( Skill ps, MemoryReadAndWrite memory, int i )
+		private void ReadName( Skill s, MemoryReadAndWrite memory, int i )
 		{
 			// The two maps translate between a record's address and its index; for i = 2 the
 			// address is Address.Skill + 288.
 			StaticMode.SkillAddress_Id.Add( Address.Skill + i * 144, i );
 			StaticMode.SkillId_Address.Add( i, Address.Skill + i * 144 );
 
-			ps.Id = i;
+			s.Id = i;
 
-			int addr = 0;
-			ps.NameBytes = new byte[10];
+			int value = 0;
+			s.NameBytes = new byte[10];
 
-			for ( int j = 0; j < ps.NameBytes.Length; j++ )
+			for ( int j = 0; j < s.NameBytes.Length; j++ )
 			{
 				// Each call reads one byte into the int, and the cast stores it as a byte.
-				memory.Read( Address.Skill + i * 144 + j + 4, ref addr, 1 );
+				memory.Read( Address.Skill + i * 144 + j + 4, ref value, 1 );
 
-				ps.NameBytes[j] = ( Byte ) addr;
+				s.NameBytes[j] = ( Byte ) value;
 			}
 
 			// The bytes are in code page 932; they are converted to UTF-16, then the NUL padding
 			// of the fixed-width field is stripped, so a name shorter than 10 bytes loses its
 			// trailing zeros.
-			Byte[] tmpBytes = System.Text.Encoding.Convert( System.Text.Encoding.GetEncoding( 932 ), System.Text.Encoding.Unicode, ps.NameBytes );
-			ps.Name = System.Text.Encoding.Unicode.GetString( tmpBytes );
-			ps.Name = ps.Name.Replace( "\0", "" );
+			Byte[] tmpBytes = System.Text.Encoding.Convert( System.Text.Encoding.GetEncoding( 932 ), System.Text.Encoding.Unicode, s.NameBytes );
+			s.Name = System.Text.Encoding.Unicode.GetString( tmpBytes );
+			s.Name = s.Name.Replace( "\0", "" );
 			 // Id and name joined by a tab; TransferAfterEdit_Name rebuilds it the same way when
 			 // the name changes.
-			 ps.IdName = ps.Id + "\t" + ps.Name;
+			 s.IdName = s.Id + "\t" + s.Name;
 
-			ps.PronounciationBytes = new byte[20];
+			s.PronounciationBytes = new byte[20];
 
-				for ( int j = 0; j < ps.PronounciationBytes.Length; j++ )
+				for ( int j = 0; j < s.PronounciationBytes.Length; j++ )
 				{
-					memory.Read( Address.Skill + i * 144 + j + 15, ref addr, 1 );
+					memory.Read( Address.Skill + i * 144 + j + 15, ref value, 1 );
 
-					ps.PronounciationBytes[j] = ( Byte ) addr;
+					s.PronounciationBytes[j] = ( Byte ) value;
 				}
 
-				tmpBytes = System.Text.Encoding.Convert( System.Text.Encoding.GetEncoding( 932 ), System.Text.Encoding.Unicode, ps.PronounciationBytes );
-				ps.Pronounciation = System.Text.Encoding.Unicode.GetString( tmpBytes );
-				ps.Pronounciation = ps.Pronounciation.Replace( "\0", "" );
+				tmpBytes = System.Text.Encoding.Convert( System.Text.Encoding.GetEncoding( 932 ), System.Text.Encoding.Unicode, s.PronounciationBytes );
+				s.Pronounciation = System.Text.Encoding.Unicode.GetString( tmpBytes );
+				s.Pronounciation = s.Pronounciation.Replace( "\0", "" );
 			
 				// 48 bytes from offset 36 end at 83, just before the lp block.
-				ps.MarkBytes = new byte[48];
+				s.MarkBytes = new byte[48];
 
-				for ( int j = 0; j < ps.MarkBytes.Length; j++ )
+				for ( int j = 0; j < s.MarkBytes.Length; j++ )
 				{
-					memory.Read( Address.Skill + i * 144 + j + 36, ref addr, 1 );
+					memory.Read( Address.Skill + i * 144 + j + 36, ref value, 1 );
 
-					ps.MarkBytes[j] = ( Byte ) addr;
+					s.MarkBytes[j] = ( Byte ) value;
 				}
 
-				tmpBytes = System.Text.Encoding.Convert( System.Text.Encoding.GetEncoding( 932 ), System.Text.Encoding.Unicode, ps.MarkBytes );
-				ps.Mark = System.Text.Encoding.Unicode.GetString( tmpBytes );
-				ps.Mark = ps.Mark.Replace( "\0", "" );
+				tmpBytes = System.Text.Encoding.Convert( System.Text.Encoding.GetEncoding( 932 ), System.Text.Encoding.Unicode, s.MarkBytes );
+				s.Mark = System.Text.Encoding.Unicode.GetString( tmpBytes );
+				s.Mark = s.Mark.Replace( "\0", "" );
 		}
 
-		private void ReadOthers( Skill ps, MemoryReadAndWrite memory, int i )
+		private void ReadOthers( Skill s, MemoryReadAndWrite memory, int i )
 		{
 			int tmp     = 0;
 			int tmpByte = 0;
 
 			memory.Read( Address.Skill + i * 144 + 112, ref tmp, 4 );
-			ps.Kind = tmp;
+			s.Kind = tmp;
 
 			memory.Read( Address.Skill + i * 144 + 116, ref tmp, 4 );
-			ps.Energy = tmp;
+			s.Energy = tmp;
 
 			memory.Read( Address.Skill + i * 144 + 120, ref tmp, 4 );
-			ps.Power = tmp;
+			s.Power = tmp;
 
 			memory.Read( Address.Skill + i * 144 + 124, ref tmp, 4 );
-			ps.Rank = tmp;
+			s.Rank = tmp;
 
 			// Sixteen single bytes, shown later as Enum_Bool values.
-			ps.Special = new int[16];
-			for ( int j = 0; j < ps.Special.Length; j++ )
+			s.Special = new int[16];
+			for ( int j = 0; j < s.Special.Length; j++ )
 			{
 				memory.Read( Address.Skill + i * 144 + j + 128, ref tmpByte, 1 );
-				ps.Special[j] = tmpByte;
+				s.Special[j] = tmpByte;
 			}
 
 			// Each key spells its field's offset in hex: 84 is 0x54, 88 is 0x58, up to 108 as
 			// 0x6c. These are read for ShowOthers and never written back.
-			ps.lp = new Dictionary<string, int>();
+			s.lp = new Dictionary<string, int>();
 
 			memory.Read( Address.Skill + i * 144 + 84, ref tmp, 4 );
-			ps.lp.Add( "lp54", tmp );
+			s.lp.Add( "lp54", tmp );
 
 			memory.Read( Address.Skill + i * 144 + 88, ref tmp, 4 );
-			ps.lp.Add( "lp58", tmp );
+			s.lp.Add( "lp58", tmp );
 
 			memory.Read( Address.Skill + i * 144 + 92, ref tmp, 4 );
-			ps.lp.Add( "lp5c", tmp );
+			s.lp.Add( "lp5c", tmp );
 
 			memory.Read( Address.Skill + i * 144 + 96, ref tmp, 4 );
-			ps.lp.Add( "lp60", tmp );
+			s.lp.Add( "lp60", tmp );
 
 			memory.Read( Address.Skill + i * 144 + 100, ref tmp, 4 );
-			ps.lp.Add( "lp64", tmp );
+			s.lp.Add( "lp64", tmp );
 
 			memory.Read( Address.Skill + i * 144 + 104, ref tmp, 4 );
-			ps.lp.Add( "lp68", tmp );
+			s.lp.Add( "lp68", tmp );
 
 			memory.Read( Address.Skill + i * 144 + 108, ref tmp, 4 );
-			ps.lp.Add( "lp6c", tmp );
+			s.lp.Add( "lp6c", tmp );
 		}
 
 		public void Show( ListView lvw, ToolStripProgressBar proBar )
@@ -428,7 +428,7 @@ namespace Nobu13.BLL
 		public void Write( MemoryReadAndWrite memory )
 		{
 			// Writes all 72 records back, edited or not, at the offsets Read used.
-			for ( int i = 0; i < 72; i++ )
+			for ( int i = 0; i < Amount.SKILL; i++ )
 			{
 				Skill s = StaticMode.SkillList[ i ];
 

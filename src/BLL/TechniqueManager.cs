@@ -38,7 +38,7 @@ namespace Nobu13.BLL
 			// Energy 124, Power 128, Effect 132, Lianxie 136, four HalfKilled bytes 140..143, four
 			// PreventAbnormal bytes 144..147, nine Income ints 148..183, eleven lp ints 184..227,
 			// which fills the 228-byte stride.
-			for ( int i = 0; i < 85; i++ )
+			for ( int i = 0; i < Amount.TECHNIQUE; i++ )
 			{
 				Technique t = new Technique();
 
@@ -332,7 +332,7 @@ namespace Nobu13.BLL
 		{
 			// Writes all 85 records back, edited or not, at the offsets Read used; the
 			// prerequisite goes back as its address, not the linked object.
-			for ( int i = 0; i < 85; i++ )
+			for ( int i = 0; i < Amount.TECHNIQUE; i++ )
 			{
 				Technique t = StaticMode.TechniqueList[ i ];
 
