@@ -28,7 +28,7 @@ namespace Nobu13.BLL.Pgd
         /// </summary>
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            this.str = new string[32];
+            this.str = new string[Amount.ARMSOFSERVICES + 1];
 
             for (int i = 0; i < this.str.Length - 1; i++)
                 this.str[i] = StaticMode.ArmsOfServicesList[i].IdName;

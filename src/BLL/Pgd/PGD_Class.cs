@@ -11,7 +11,6 @@
  */
 using System;
 using System.Text;
-using System.Collections;
 using System.ComponentModel;
 using System.Collections.Generic;
 
@@ -48,8 +47,8 @@ namespace Nobu13.BLL.Pgd
 				// The string is turned into UTF-16 bytes and then converted to code page 932, and
 				// the result replaces FirstNameBytes, so the byte copy always follows the last
 				// string set.
-				byte[] GBval = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.FirstName);
-				StaticMode.Player_Mod.FirstNameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), GBval);
+				byte[] unicode = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.FirstName);
+				StaticMode.Player_Mod.FirstNameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
 			}
 		}
 		[Category("00 人名")]
@@ -64,8 +63,8 @@ namespace Nobu13.BLL.Pgd
 				// then the code page 932 byte copy.
 				StaticMode.Player_Mod.LastName = Microsoft.VisualBasic.Strings.StrConv(value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
 				StaticMode.Player_Mod.FullName = StaticMode.Player_Mod.FirstName + StaticMode.Player_Mod.LastName;
-				byte[] GBval = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.LastName);
-				StaticMode.Player_Mod.LastNameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), GBval);
+				byte[] unicode = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.LastName);
+				StaticMode.Player_Mod.LastNameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
 			}
 		}
 		[Category("00 人名")]
@@ -79,8 +78,8 @@ namespace Nobu13.BLL.Pgd
 				// Unlike the name setters, the pronunciation is stored exactly as typed with no
 				// traditional conversion; only its code page 932 byte copy is derived.
 				StaticMode.Player_Mod.FirstPronounciation = value;
-				byte[] GBval = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.FirstPronounciation);
-				StaticMode.Player_Mod.FirstPronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), GBval);
+				byte[] unicode = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.FirstPronounciation);
+				StaticMode.Player_Mod.FirstPronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
 			}
 		}
 		[Category("00 人名")]
@@ -92,8 +91,8 @@ namespace Nobu13.BLL.Pgd
 			set
 			{
 				StaticMode.Player_Mod.LastPronounciation = value;
-				byte[] GBval = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.LastPronounciation);
-				StaticMode.Player_Mod.LastPronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), GBval);
+				byte[] unicode = Encoding.Unicode.GetBytes(StaticMode.Player_Mod.LastPronounciation);
+				StaticMode.Player_Mod.LastPronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
 			}
 		}
 
@@ -555,12 +554,12 @@ namespace Nobu13.BLL.Pgd
 		{
 			// The array is rebuilt on every call, so it reflects NationList as it is when the
 			// drop-down opens.
-			str = new string[67];
+			str = new string[Amount.NATION + 1];
 			// Slots 0 to 65 take NationList entries 0 to 65, and the last slot holds "-1\t" so
 			// "none" can always be picked; NationList must therefore have at least 66 entries.
 			for (int i = 0; i < str.Length - 1; i++) str[i] = StaticMode.NationList[i].IdName;
 			str[str.Length - 1] = "-1\t";
-			return new TypeConverter.StandardValuesCollection((ICollection)str);
+			return new TypeConverter.StandardValuesCollection(str);
 		}
 	}
 	/// <summary>
@@ -580,8 +579,8 @@ namespace Nobu13.BLL.Pgd
 				// The faction name is converted to traditional characters before being encoded; no
 				// combined name is kept, unlike the character's FullName.
 				StaticMode.Nation_Mod.Name = Microsoft.VisualBasic.Strings.StrConv(value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
-				byte[] GBval = Encoding.Unicode.GetBytes(StaticMode.Nation_Mod.Name);
-				StaticMode.Nation_Mod.NameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), GBval);
+				byte[] unicode = Encoding.Unicode.GetBytes(StaticMode.Nation_Mod.Name);
+				StaticMode.Nation_Mod.NameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
 			}
 		}
 		[Category("00 势力")]
@@ -595,8 +594,8 @@ namespace Nobu13.BLL.Pgd
 				// Unlike the character pronunciations, the faction pronunciation also goes through
 				// the traditional conversion before encoding.
 				StaticMode.Nation_Mod.Pronounciation = Microsoft.VisualBasic.Strings.StrConv(value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
-				byte[] GBval = Encoding.Unicode.GetBytes(StaticMode.Nation_Mod.Pronounciation);
-				StaticMode.Nation_Mod.PronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), GBval);
+				byte[] unicode = Encoding.Unicode.GetBytes(StaticMode.Nation_Mod.Pronounciation);
+				StaticMode.Nation_Mod.PronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
 			}
 		}
 		[Category("00 势力")]

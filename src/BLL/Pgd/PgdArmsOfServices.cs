@@ -35,8 +35,8 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 StaticMode.ArmsOfServices_Mod.Name = Strings.StrConv(value, VbStrConv.TraditionalChinese, 0);
-                byte[] Buffer_1 = System.Text.Encoding.Unicode.GetBytes(StaticMode.ArmsOfServices_Mod.Name);
-                StaticMode.ArmsOfServices_Mod.NameBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), Buffer_1);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.ArmsOfServices_Mod.Name);
+                StaticMode.ArmsOfServices_Mod.NameBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
 
@@ -52,8 +52,8 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 StaticMode.ArmsOfServices_Mod.Pronounciation = Strings.StrConv(value, VbStrConv.TraditionalChinese, 0);
-                byte[] Buffer_1 = System.Text.Encoding.Unicode.GetBytes(StaticMode.ArmsOfServices_Mod.Pronounciation);
-                StaticMode.ArmsOfServices_Mod.PronounciationBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), Buffer_1);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.ArmsOfServices_Mod.Pronounciation);
+                StaticMode.ArmsOfServices_Mod.PronounciationBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
 
@@ -69,8 +69,8 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 StaticMode.ArmsOfServices_Mod.Mark = Strings.StrConv(value, VbStrConv.TraditionalChinese, 0);
-                byte[] Buffer_1 = System.Text.Encoding.Unicode.GetBytes(StaticMode.ArmsOfServices_Mod.Mark);
-                StaticMode.ArmsOfServices_Mod.MarkBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), Buffer_1);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.ArmsOfServices_Mod.Mark);
+                StaticMode.ArmsOfServices_Mod.MarkBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
 

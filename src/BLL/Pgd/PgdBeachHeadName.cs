@@ -25,8 +25,8 @@ namespace Nobu13.BLL.Pgd
                 // The getter returns this converted string, so reading the property back after a
                 // set can differ from what was typed in.
                 BeachHeadName_Mod.Name = Microsoft.VisualBasic.Strings.StrConv(value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
-                byte[] Unicode = Encoding.Unicode.GetBytes(BeachHeadName_Mod.Name);
-                BeachHeadName_Mod.NameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), Unicode);
+                byte[] unicode = Encoding.Unicode.GetBytes(BeachHeadName_Mod.Name);
+                BeachHeadName_Mod.NameBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
             }
         }
         [System.ComponentModel.DisplayName("02 读音"), System.ComponentModel.Category("00 据点名称")]
@@ -39,8 +39,8 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 BeachHeadName_Mod.Pronounciation = Microsoft.VisualBasic.Strings.StrConv(value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
-                byte[] Unicode = Encoding.Unicode.GetBytes(BeachHeadName_Mod.Pronounciation);
-                BeachHeadName_Mod.PronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), Unicode);
+                byte[] unicode = Encoding.Unicode.GetBytes(BeachHeadName_Mod.Pronounciation);
+                BeachHeadName_Mod.PronounciationBytes = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(932), unicode);
             }
         }
     }

@@ -34,7 +34,7 @@ namespace Nobu13.BLL.Pgd
         }
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            str = new string[60];
+            str = new string[Amount.BUILDING + 1];
             // The loop stops one short of the end. Slots 0 to 58 take BuildingList entries 0 to
             // 58, and slot 59 is left for "-1\t". BuildingList must therefore hold at least 59
             // items, or the index throws.

@@ -29,12 +29,12 @@ namespace Nobu13.BLL.Pgd
                 StaticMode.Skill_Mod.Name = Microsoft.VisualBasic.Strings.StrConv
                       (value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
 
-                byte[] bArray = System.Text.Encoding.Unicode.GetBytes(StaticMode.Skill_Mod.Name);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.Skill_Mod.Name);
                 // The Unicode bytes are re-encoded in code page 932, and the NameBytes setter then
                 // fits them to 10 bytes. Five double-byte characters fill the field exactly, and a
                 // sixth would be cut off.
                 StaticMode.Skill_Mod.NameBytes = System.Text.Encoding.Convert
-                     (System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), bArray);
+                     (System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
 
             }
         }        
@@ -50,11 +50,11 @@ namespace Nobu13.BLL.Pgd
                 StaticMode.Skill_Mod.Pronounciation = Microsoft.VisualBasic.Strings.StrConv
                       (value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
 
-                byte[] bArray = System.Text.Encoding.Unicode.GetBytes(StaticMode.Skill_Mod.Pronounciation);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.Skill_Mod.Pronounciation);
                 // The reading is encoded the same way and then fitted to 20 bytes by
                 // PronounciationBytes.
                 StaticMode.Skill_Mod.PronounciationBytes = System.Text.Encoding.Convert
-                     (System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), bArray);
+                     (System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
 
             }
         }
@@ -70,11 +70,11 @@ namespace Nobu13.BLL.Pgd
                 StaticMode.Skill_Mod.Mark = Microsoft.VisualBasic.Strings.StrConv
                       (value, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0);
 
-                byte[] bArray = System.Text.Encoding.Unicode.GetBytes(StaticMode.Skill_Mod.Mark);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.Skill_Mod.Mark);
                 // The bytes are fitted to 44 bytes by MarkBytes, which holds 22 double-byte
                 // characters.
                 StaticMode.Skill_Mod.MarkBytes = System.Text.Encoding.Convert
-                     (System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), bArray);
+                     (System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
         /// <summary>

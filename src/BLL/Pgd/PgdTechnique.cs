@@ -43,8 +43,8 @@ namespace Nobu13.BLL.Pgd
                 // A simplified character typed in, for example 术, is stored in its traditional
                 // form 術.
                 StaticMode.Technique_Mod.Name = Strings.StrConv(value, VbStrConv.TraditionalChinese, 0);
-                byte[] Buffer_1 = System.Text.Encoding.Unicode.GetBytes(StaticMode.Technique_Mod.Name);
-                StaticMode.Technique_Mod.NameBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), Buffer_1);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.Technique_Mod.Name);
+                StaticMode.Technique_Mod.NameBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
 
@@ -60,8 +60,8 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 StaticMode.Technique_Mod.Pronounciation = Strings.StrConv(value, VbStrConv.TraditionalChinese, 0);
-                byte[] Buffer_1 = System.Text.Encoding.Unicode.GetBytes(StaticMode.Technique_Mod.Pronounciation);
-                StaticMode.Technique_Mod.PronounciationBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), Buffer_1);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.Technique_Mod.Pronounciation);
+                StaticMode.Technique_Mod.PronounciationBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
 
@@ -77,8 +77,8 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 StaticMode.Technique_Mod.Mark = Strings.StrConv(value, VbStrConv.TraditionalChinese, 0);
-                byte[] Buffer_1 = System.Text.Encoding.Unicode.GetBytes(StaticMode.Technique_Mod.Mark);
-                StaticMode.Technique_Mod.MarkBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), Buffer_1);
+                byte[] unicode = System.Text.Encoding.Unicode.GetBytes(StaticMode.Technique_Mod.Mark);
+                StaticMode.Technique_Mod.MarkBytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(932), unicode);
             }
         }
 
@@ -116,23 +116,23 @@ namespace Nobu13.BLL.Pgd
             set
             {
                 // Only the text before the first tab is parsed: for a choice made of 12, a tab and
-                // a name, ID_1 is 12. The value must contain a tab, because otherwise IndexOf
-                // returns -1 and Substring throws.
-                int ID_1 = System.Convert.ToInt32(value.Substring(0, value.IndexOf("\t")));
-                if ((ID_1 == -1))
+                // a name, TechniqueId is 12. The value must contain a tab, because otherwise
+                // IndexOf returns -1 and Substring throws.
+                int TechniqueId = Convert.ToInt32(value.Substring(0, value.IndexOf("\t")));
+                if (TechniqueId == -1)
                 {
                     // An id of -1 clears both the record link and its stored address to 0, so the
                     // two fields never disagree about whether a prerequisite exists.
                     StaticMode.Technique_Mod.NeededTechnique = null;
-                    StaticMode.Technique_Mod.NeededTechniqueAddress = 0x0;
+                    StaticMode.Technique_Mod.NeededTechniqueAddress = 0;
                 }
                 else
                 {
                     // The id is used directly as an index into both TechniqueList and
                     // TechniqueId_Address. Both must hold an entry at that id in the same order,
                     // so that the stored address is the one paired with the chosen record.
-                    StaticMode.Technique_Mod.NeededTechnique = StaticMode.TechniqueList[ID_1];
-                    StaticMode.Technique_Mod.NeededTechniqueAddress = StaticMode.TechniqueId_Address[ID_1];
+                    StaticMode.Technique_Mod.NeededTechnique = StaticMode.TechniqueList[TechniqueId];
+                    StaticMode.Technique_Mod.NeededTechniqueAddress = StaticMode.TechniqueId_Address[TechniqueId];
                 }
             }
         }

@@ -53,8 +53,7 @@ namespace Nobu13.BLL.Pgd
                 str[i] = StaticMode.SkillList[i].IdName;
 
             str[str.Length - 1] = "-1\t";//最后一个设为-1，没什么用的说
-            StandardValuesCollection svc = new StandardValuesCollection(str);
-            return svc;
+            return new StandardValuesCollection(str);
         }
 
         #endregion

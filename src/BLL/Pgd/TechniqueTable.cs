@@ -22,7 +22,7 @@ namespace Nobu13.BLL.Pgd
 
 		public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues( ITypeDescriptorContext context )
 		{
-			str = new string[86];
+			str = new string[Amount.TECHNIQUE + 1];
 			for ( int i = 0; i < str.Length - 1; i++ )
 				str[i] = StaticMode.TechniqueList[i].IdName;
 
