@@ -42,7 +42,7 @@ namespace Nobu13
             this.tsmNationData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmArmyGroupData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmBeachHeadData = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmBuildinmgData = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmBuildingData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmOtherData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmSkillData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTechniqueData = new System.Windows.Forms.ToolStripMenuItem();
@@ -161,7 +161,7 @@ namespace Nobu13
             this.tsmNationData,
             this.tsmArmyGroupData,
             this.tsmBeachHeadData,
-            this.tsmBuildinmgData,
+            this.tsmBuildingData,
             this.tsmOtherData,
             this.武将其他ToolStripMenuItem,
             this.势力其他ToolStripMenuItem,
@@ -216,13 +216,13 @@ namespace Nobu13
             this.tsmBeachHeadData.Text = "据点信息";
             this.tsmBeachHeadData.Click += new System.EventHandler(this.tsmBeachHeadData_Click);
             // 
-            // tsmBuildinmgData
+            // tsmBuildingData
             // 
-            this.tsmBuildinmgData.Enabled = false;
-            this.tsmBuildinmgData.Name = "tsmBuildinmgData";
-            this.tsmBuildinmgData.Size = new System.Drawing.Size(152, 22);
-            this.tsmBuildinmgData.Text = "设施信息";
-            this.tsmBuildinmgData.Click += new System.EventHandler(this.tsmBuildinmgData_Click);
+            this.tsmBuildingData.Enabled = false;
+            this.tsmBuildingData.Name = "tsmBuildingData";
+            this.tsmBuildingData.Size = new System.Drawing.Size(152, 22);
+            this.tsmBuildingData.Text = "设施信息";
+            this.tsmBuildingData.Click += new System.EventHandler(this.tsmBuildingData_Click);
             // 
             // tsmOtherData
             // 
@@ -243,7 +243,7 @@ namespace Nobu13
             this.tsmSkillData.Name = "tsmSkillData";
             this.tsmSkillData.Size = new System.Drawing.Size(124, 22);
             this.tsmSkillData.Text = "战法信息";
-            this.tsmSkillData.Click += new System.EventHandler(this.tsmSkillData_Click_1);
+            this.tsmSkillData.Click += new System.EventHandler(this.tsmSkillData_Click);
             // 
             // tsmTechniqueData
             // 
@@ -645,7 +645,7 @@ namespace Nobu13
         private System.Windows.Forms.ToolStripMenuItem 兵种其他ToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip cmsArmsOfServices;
         private System.Windows.Forms.ToolStripMenuItem tsmArmsOfServicesEdit;
-        private System.Windows.Forms.ToolStripMenuItem tsmBuildinmgData;
+        private System.Windows.Forms.ToolStripMenuItem tsmBuildingData;
         private System.Windows.Forms.ToolStripMenuItem 设施其他ToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip cmsBuilding;
         private System.Windows.Forms.ToolStripMenuItem tsmBuildingEdit;

@@ -137,7 +137,7 @@ namespace Nobu13
             tsmNationData.Enabled = true;
             tsmArmyGroupData.Enabled = true;
             tsmBeachHeadData.Enabled = true;
-            tsmBuildinmgData.Enabled = true;
+            tsmBuildingData.Enabled = true;
             tsmOtherData.Enabled = true;
         }
 
@@ -246,7 +246,7 @@ namespace Nobu13
         }
 
         //设施
-        private void tsmBuildinmgData_Click(object sender, EventArgs e)
+        private void tsmBuildingData_Click(object sender, EventArgs e)
         {
             BasicSetting.ModifyType = "building";
             new BuildingManager().Show(this.lvwLeft, this.proBar);
@@ -255,7 +255,7 @@ namespace Nobu13
         }
 
         //战法
-        private void tsmSkillData_Click_1(object sender, EventArgs e)
+        private void tsmSkillData_Click(object sender, EventArgs e)
         {
             // The skill menu differs from the others: it carries two entries, one opening FrmPgd
             // and one opening FrmCheck.

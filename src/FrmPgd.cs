@@ -181,7 +181,7 @@ namespace Nobu13
 			this.pgd.SelectedObject = new PgdBeachHeadName();
 		}
 
-		public FrmPgd( FrmNobu13 fn, Building bhn )
+		public FrmPgd( FrmNobu13 fn, Building building )
 		{
 			f = fn;
 
@@ -208,7 +208,7 @@ namespace Nobu13
 			this.pgd.SelectedObject = new PgdSkill();
 		}
 
-		public FrmPgd( FrmNobu13 fn, Technique techinque )
+		public FrmPgd( FrmNobu13 fn, Technique technique )
 		{
 			f = fn;
 

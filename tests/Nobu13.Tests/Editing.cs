@@ -32,7 +32,7 @@ namespace Nobu13.Tests
             yield return M("军团 势力", "tsmArmyGroupData", "tsmArmyGroupEdit", Ui.Grid("02 势力", "7\t"), () => StaticMode.ArmyGroupList, "NationAddress");
             yield return M("据点 兵力", "tsmBeachHeadData", "tsmBeachHeadEdit", Ui.Grid("01 兵力", 54321), () => StaticMode.BeachHeadList, "Soldier");
             yield return M("据点 名称", "tsmBeachHeadData", "tsmBeachHeadNameEdit", Ui.Grid("01 名称", "新城"), () => StaticMode.BeachHeadNameList, "Name");
-            yield return M("设施 lp96", "tsmBuildinmgData", "tsmBuildingEdit", Ui.Grid("10 lp96", (Func<object, object>)(o =>
+            yield return M("设施 lp96", "tsmBuildingData", "tsmBuildingEdit", Ui.Grid("10 lp96", (Func<object, object>)(o =>
                 (Enum_Bool)o == Enum_Bool.是 ? Enum_Bool.否 : Enum_Bool.是)), () => StaticMode.BuildingList, "Special[2]");
             yield return M("战法 威力", "tsmSkillData", "tsmSkillEdit", Ui.Grid("06 威力", 200), () => StaticMode.SkillList, "Power");
             yield return M("战法 效果", "tsmSkillData", "tsmSkillEdit1", Ui.Check, () => StaticMode.SkillList, "Special[");

@@ -53,7 +53,7 @@ namespace Nobu13.Tests
                 Assert.Same(StaticMode.BeachHeadList[(Game.Int(p + 376) - Game.BeachHead) / 352],
                     StaticMode.PlayerList[5].BeachHead);
                 foreach (string m in new[] { "tsmWriteMemory", "tsmPlayerData", "tsmNationData", "tsmArmyGroupData",
-                    "tsmBeachHeadData", "tsmBuildinmgData", "tsmOtherData" })
+                    "tsmBeachHeadData", "tsmBuildingData", "tsmOtherData" })
                     Assert.True(ed.Item(m).Enabled, m);
             }
         }
@@ -118,7 +118,7 @@ namespace Nobu13.Tests
                 i => Game.Text(Game.Int(Game.ArmyGroup + i * 152 + 8) + 4, 12));
             yield return B("tsmBeachHeadData", "cmsBeachHead", 264, "Name",
                 i => Game.Text(Game.Int(Game.BeachHead + i * 352 + 260) + 4, 10));
-            yield return B("tsmBuildinmgData", "cmsBuilding", 59, "Name", i => Game.Text(Game.Building + i * 152 + 4, 10));
+            yield return B("tsmBuildingData", "cmsBuilding", 59, "Name", i => Game.Text(Game.Building + i * 152 + 4, 10));
             yield return B("tsmSkillData", "cmsSkill", 72, "Name", i => Game.Text(Game.Skill + i * 144 + 4, 10));
             yield return B("tsmTechniqueData", "cmsTechnique", 85, "Name", i => Game.Text(Game.Technique + i * 228 + 4, 10));
             yield return B("tsmArmsOfServicesData", "cmsArmsOfServices", 31, "Name",
@@ -151,7 +151,7 @@ namespace Nobu13.Tests
         [Fact]
         public void SelectAllThenExport_PutsEveryRowInTheFile()
         {
-            ed.Click("tsmBuildinmgData");
+            ed.Click("tsmBuildingData");
             ed.Select();
             ed.Click("tsmSelectAll");
             Assert.Equal(59, ed.List.SelectedItems.Count);

@@ -328,7 +328,7 @@ namespace Nobu13.Tests
                 _ => "54321", () => StaticMode.BeachHeadList, Game.BeachHead, 352, 4, 4);
             yield return K("据点名称", "tsmBeachHeadData", "tsmBeachHeadNameEdit", Ui.Grid("01 名称", "新城"), "Name",
                 _ => "新城", () => StaticMode.BeachHeadNameList, Game.BeachHeadName, 48, 4, 10);
-            yield return K("设施", "tsmBuildinmgData", "tsmBuildingEdit", Ui.Grid("04 最大耐久", 20000), "MaxDurability",
+            yield return K("设施", "tsmBuildingData", "tsmBuildingEdit", Ui.Grid("04 最大耐久", 20000), "MaxDurability",
                 _ => "20000", () => StaticMode.BuildingList, Game.Building, 152, 84, 4);
             yield return K("战法", "tsmSkillData", "tsmSkillEdit", Ui.Grid("06 威力", 200), "Power",
                 _ => "200", () => StaticMode.SkillList, Game.Skill, 144, 120, 4);
